@@ -95,11 +95,14 @@ static string Describe(GameObject go)
 		seen.Add("speed " + F(v.speed) + ", steer " + F(v.steerInput) + ", throttle " + F(v.throttleInput) + ", brake " + F(v.brakeInput) + ", handbrake " + F(v.handbrakeInput));
 	if (go.GetComponent<Light>() is Light light) seen.Add("light " + F(light.intensity));
 	if (go.GetComponent<AudioSource>() is AudioSource audio) seen.Add(audio.isPlaying ? "playing " + audio.clip.name : "silent");
-	if (go.GetComponent<RCC_CameraConfig>() is RCC_CameraConfig config) seen.Add("camera distance " + F(config.distance) + ", height " + F(config.height));
+	if (go.GetComponent<VehicleCameraController>() is VehicleCameraController cam) seen.Add("distance " + F(cam.distance) + ", height " + F(cam.height));
+	if (go.GetComponent<UIPanel>() is UIPanel panel) seen.Add("offset " + panel.clipOffset);
 	if (go.GetComponent<Ads_Manager>() is Ads_Manager ads)
 	{
 		foreach (Ads_Manager.BannerAds b in ads.allBannerAds.Where(b => b.theBannerView != null))
 			seen.Add(b.adName + " " + b.theBannerView.size + " at " + b.theBannerView.position + (b.theBannerView.shown ? " shown" : " gone"));
+		foreach (Ads_Manager.InterstitialAds i in ads.allInterstitialAds)
+			seen.Add(i.adName + (i.theInterstitial.IsLoaded() ? " loaded" : " not loaded"));
 	}
 	return string.Join(", ", seen);
 }

@@ -131,10 +131,10 @@ public class Ads_Manager : MonoBehaviour
 	int lastRewardedAdIndex = -1;
 	void Awake()
 	{
-		// A later copy leaves _instance pointing at the first one and stays alive in its own
-		// scene.
+		// A later copy (its scene loaded again) destroys its own object and leaves the first one.
 		if (_instance != null)
 		{
+			Destroy(gameObject);
 			return;
 
 		}
@@ -176,13 +176,10 @@ public class Ads_Manager : MonoBehaviour
 		{
 			BannerAds ad = allBannerAds[index];
 
-			// An existing view is destroyed and nothing is loaded on this call. The reference and
-			// bannerRequested are left as they were.
+			// An existing view is destroyed before the new one is created and loaded.
 			if (ad.theBannerView != null)
 			{
 				ad.theBannerView.Destroy();
-				
-				return;
 			}
 			string adId = ad.adIDAndroid;
 
@@ -678,7 +675,7 @@ public class Ads_Manager : MonoBehaviour
 		}
 	}
 
-	  void OnApplicationExit()
+	  void OnApplicationQuit()
 	{
 		//To Prevent Leakings!
 		for (int i = 0; i < allBannerAds.Length; i++)

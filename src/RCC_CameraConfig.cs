@@ -51,6 +51,8 @@ public class RCC_CameraConfig : MonoBehaviour {
         if (cam == null)
 			return;
 
+		cam.distance = distance;
+		cam.height = height;
 	}
 
 }

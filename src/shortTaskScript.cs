@@ -9,9 +9,8 @@ public class shortTaskScript : MonoBehaviour
 {
 
     /// <summary>
-    /// Static, so it survives scene reloads within a session, but Start does not reload it from
-    /// "SelectedTask"; the highlight and the claim key use this value while the panel contents use
-    /// the saved one.
+    /// Static, so it survives scene reloads within a session; Start loads it from "SelectedTask",
+    /// so the highlight and the claim key use the same task as the panel contents.
     /// </summary>
     public static int currentSelect;
     public Color[] labelColor;
@@ -30,6 +29,7 @@ public class shortTaskScript : MonoBehaviour
     public System.Collections.Generic.List<GameObject> taskList = new System.Collections.Generic.List<GameObject>();
     void Start()
     {
+        currentSelect = PlayerPrefs.GetInt("SelectedTask");
         // Tasks 2 and 5 are the only ones whose completion flag is set here, from the distance
         // totals; the other SHORTTASK_n flags must be set elsewhere. The flag is only raised once
         // and is never cleared here.
@@ -41,8 +41,7 @@ public class shortTaskScript : MonoBehaviour
                 
             PlayerPrefs.SetInt("SHORTTASK_5", 1);
         }
-        // Runs before the coin label is filled, though the result only lands in the offset field
-        // and nothing shown applies it to the panel.
+        // Scrolls the task list to the saved task before the coin label is filled.
         offsetSetting();
 
         coinValue.text = PlayerPrefs.GetInt("TotalCash").ToString();
@@ -51,11 +50,8 @@ public class shortTaskScript : MonoBehaviour
         CurrentCoin = PlayerPrefs.GetInt("TotalCash");
 
 
-        // SelectedTask may call claimWork, which adds the reward to TotalCash when the task is
-        // unclaimed, so CurrentCoin must be read before this call to animate the difference.
         SelectedTask();
-        // Second call in the same Start: for a completed task it runs claimWork again, so an
-        // unclaimed reward can be added twice before the player presses Claim.
+        // Second call in the same Start: it only sets the claim button's look and collider again.
         claimWork();
 
         LabelTaskShow();
@@ -83,6 +79,7 @@ public class shortTaskScript : MonoBehaviour
         } else {
             offset = new Vector3(0, -500, 0);
         }
+        Scroll.GetComponent<UIPanel>().clipOffset = offset;
         
         
         
@@ -215,14 +212,17 @@ public class shortTaskScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Every case does the same thing; only indexes 0 to 9 react, anything else is ignored.
+    /// Each case credits its task's reward once; only indexes 0 to 9 react, anything else is ignored.
+    /// Rewards by index: 0→200, 1→500, 2 to 6→1000, 7→1500, 8→3000, 9→5000, matching the amounts
+    /// shown by SelectedTask.
     /// </summary>
     public void ClaimClick() {
         switch (currentSelect)
         {
             case 0:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 200);
                 // The claim flag is set before claimWork so that claimWork takes its else branch
-                // and dims and disables the button instead of crediting again.
+                // and dims and disables the button.
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 // The coroutine reads TotalCash on each step, so it counts up to whatever the
@@ -230,46 +230,55 @@ public class shortTaskScript : MonoBehaviour
                 StartCoroutine(CoinAnimation());
                 break;
             case 1:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 500);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 2:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 3:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 4:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 5:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 6:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 7:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1500);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 8:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 3000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
                 StartCoroutine(CoinAnimation());
                 break;
             case 9:
+                PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 5000);
                 PlayerPrefs.SetInt("Claim" + currentSelect, 1);
                 claimWork();
 
@@ -288,8 +297,6 @@ public class shortTaskScript : MonoBehaviour
     /// </summary>
     public void claimWork()
     {
-         // Rewards by index: 0→200, 1→500, 2 to 6→1000, 7→1500, 8→3000, 9→5000, matching the
-         // amounts shown by SelectedTask.
          switch (PlayerPrefs.GetInt("SelectedTask"))
         {
             case 0:
@@ -298,10 +305,6 @@ public class shortTaskScript : MonoBehaviour
                     print("if"+ PlayerPrefs.GetInt("Claim" + currentSelect));
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    // The reward is credited whenever this runs while the flag is still 0, so each
-                    // display of an unclaimed, completed task adds coins, even before the Claim
-                    // button is pressed.
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 200);
                       
                 }
                 else
@@ -318,7 +321,6 @@ public class shortTaskScript : MonoBehaviour
                    
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 500);
                 }
                 else
                 {
@@ -334,7 +336,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 }
                 else
                 {
@@ -348,7 +349,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 }
                 else
                 {
@@ -362,7 +362,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 }
                 else
                 {
@@ -376,7 +375,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 }
                 else
                 {
@@ -390,7 +388,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1000);
                 }
                 else
                 {
@@ -404,7 +401,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 1500);
                 }
                 else
                 {
@@ -418,7 +414,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 3000);
                 }
                 else
                 {
@@ -432,7 +427,6 @@ public class shortTaskScript : MonoBehaviour
                 {
                     claimButton.GetComponent<UIButton>().normalSprite = "claim_button";
                     claimButton.GetComponent<BoxCollider>().enabled = true;
-                    PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 5000);
                 }
                 else
                 {
@@ -473,8 +467,7 @@ public class shortTaskScript : MonoBehaviour
                 
                 coinValueFortask.text = string.Empty + 200;
 
-                // Written to taskList[currentSelect], so the label updated is the one for the
-                // static index, not necessarily the saved one.
+                // Written to taskList[currentSelect], the row of the saved task.
                 taskList[currentSelect].transform.GetChild(5).GetComponent<UILabel>().text = PlayerPrefs.GetInt("SHORTTASK_1").ToString();
                 break;
             case 1:

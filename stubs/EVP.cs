@@ -15,5 +15,9 @@ namespace EVP
 		public void ResetVehicle() { speed = 0; }
 	}
 
-	public class VehicleCameraController : MonoBehaviour { }
+	public class VehicleCameraController : MonoBehaviour
+	{
+		public float distance;
+		public float height;
+	}
 }

@@ -22,6 +22,31 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
+	public void StartUp_ALaterCopyOfTheManagerDestroysItself()
+	{
+		Ads_Manager ads = StartLevel();
+		Scenes.Level();
+		Frame();
+		Assert.Same(ads, Assert.Single(UnityEngine.Object.FindObjectsOfType<Ads_Manager>()));
+
+		ads.ShowRewardedAd(0);
+		Frame();
+		Assert.DoesNotContain("Exception", Log);
+	}
+
+	[Fact]
+	public void Quit_ReleasesRequestedBannersAndLoadedInterstitials()
+	{
+		Ads_Manager ads = StartLevel();
+		ads.RequestBanner(0);
+		Application.Quit();
+
+		Assert.False(ads.allBannerAds[0].theBannerView.shown);
+		Assert.False(ads.allInterstitialAds[0].theInterstitial.IsLoaded());
+		Assert.False(ads.allInterstitialAds[1].theInterstitial.IsLoaded());
+	}
+
+	[Fact]
 	public void Banner_IsShownAtItsSizeAndPositionUntilDestroyed()
 	{
 		Ads_Manager ads = StartLevel();
@@ -36,6 +61,22 @@ public class AdsTests : GameTest
 		ads.DestroyBanner(1);
 		Assert.False(bottom.shown);
 		Assert.Contains("Destroying Banner : BottomBanner", Log);
+	}
+
+	[Fact]
+	public void Banner_RequestedAgainIsShownAgain()
+	{
+		Ads_Manager ads = StartLevel();
+		ads.RequestBanner(1);
+		BannerView first = ads.allBannerAds[1].theBannerView;
+		ads.RequestBanner(1);
+		Assert.False(first.shown);
+		Assert.True(ads.allBannerAds[1].theBannerView.shown);
+
+		ads.DestroyBanner(1);
+		ads.RequestBanner(1);
+		Assert.True(ads.allBannerAds[1].theBannerView.shown);
+		Assert.True(ads.allBannerAds[1].bannerRequested);
 	}
 
 	[Fact]

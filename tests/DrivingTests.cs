@@ -125,11 +125,11 @@ public class DrivingTests : GameTest
 	}
 
 	[Fact]
-	public void Camera_IsMeasuredFromTheVehiclesRenderersLeavingOutParticles()
+	public void Camera_FollowsAtTheDistanceAndHeightMeasuredFromTheRenderersLeavingOutParticles()
 	{
 		StartLevel();
-		RCC_CameraConfig config = Find<RCC_CameraConfig>("Bus");
-		Assert.Equal(11.44f, config.distance, 3);
-		Assert.Equal(3.64f, config.height, 3);
+		VehicleCameraController camera = Find<VehicleCameraController>("FollowCamera");
+		Assert.Equal(11.44f, camera.distance, 3);
+		Assert.Equal(3.64f, camera.height, 3);
 	}
 }

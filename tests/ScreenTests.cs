@@ -23,6 +23,28 @@ public class ScreenTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("SHORTTASK_2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("SHORTTASK_5"));
 		Assert.Equal(("500", "999"), (Progress(2), Progress(5)));
+		Assert.Equal(0, Cash);
+	}
+
+	[Fact]
+	public void Tasks_RestartShowsTheSavedTaskScrolledToAndLit()
+	{
+		PlayerPrefs.SetInt("SelectedTask", 5);
+		PlayerPrefs.SetInt("SHORTTASK_6", 1);
+		PlayerPrefs.SetInt("Claim5", 1);
+		shortTaskScript tasks = OpenTasks();
+
+		Assert.Equal("selected_bg", Find<UIButton>("Task6").normalSprite);
+		Assert.Equal("unselected_bg", Find<UIButton>("Task1").normalSprite);
+		Assert.Equal("claim_button_dull", tasks.claimButton.GetComponent<UIButton>().normalSprite);
+		Assert.Equal(0f, tasks.Scroll.GetComponent<UIPanel>().clipOffset.y);
+	}
+
+	[Fact]
+	public void Tasks_ListIsScrolledForTheFirstFiveTasks()
+	{
+		PlayerPrefs.SetInt("SelectedTask", 2);
+		Assert.Equal(-500f, OpenTasks().Scroll.GetComponent<UIPanel>().clipOffset.y);
 	}
 
 	[Fact]
@@ -46,17 +68,22 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Tasks_ClaimDimsTheButtonAndCountsTheCoinsUp()
+	public void Tasks_ClaimCreditsTheRewardOnceDimsTheButtonAndCountsTheCoinsUp()
 	{
 		PlayerPrefs.SetInt("SHORTTASK_1", 1);
 		shortTaskScript tasks = OpenTasks();
+		for (int press = 0; press < 5; press++) tasks.Task_1();
+		Assert.Equal(0, Cash);
+
 		tasks.ClaimClick();
-		Frame(2000);
+		tasks.Task_1();
+		Assert.Equal(200, Cash);
+		Frame(300);
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Claim0"));
 		Assert.Equal("claim_button_dull", tasks.claimButton.GetComponent<UIButton>().normalSprite);
 		Assert.False(tasks.claimButton.GetComponent<BoxCollider>().enabled);
-		Assert.Equal(Cash.ToString(), tasks.coinValue.text);
+		Assert.Equal("200", tasks.coinValue.text);
 	}
 
 	[Fact]
