@@ -54,7 +54,9 @@ public static class Scenes
 			new Ads_Manager.InterstitialAds { adName = "Pause", adIDAndroid = "interstitial-2-id", migrateToUnityAds = true } };
 		Ads_Manager.RewardedAds rewarded = new Ads_Manager.RewardedAds { adName = "DoubleReward", adIDAndroid = "rewarded-id", OnReward = new UnityEvent() };
 		rewarded.OnReward.AddListener(rewards.MyReward1);
-		ads.allRewardedAds = new[] { rewarded };
+		Ads_Manager.RewardedAds continued = new Ads_Manager.RewardedAds { adName = "Continue", adIDAndroid = "rewarded-id", OnReward = new UnityEvent() };
+		continued.OnReward.AddListener(rewards.MyReward2);
+		ads.allRewardedAds = new[] { rewarded, continued };
 		ads.allUnityRewardedAds = Enumerable.Range(0, 8).Select(i => {
 			Ads_Manager.UnityRewardedAds ad = new Ads_Manager.UnityRewardedAds { adName = "UnityReward" + (i + 1), OnAdComplete = new UnityEvent() };
 			ad.OnAdComplete.AddListener(() => ads.GiveRewards(i));

@@ -124,6 +124,7 @@ public class Ads_Manager : MonoBehaviour
 	[Header("Assign all unity ads in sequence here!")]
 	public UnityRewardedAds[] allUnityRewardedAds;
 	bool wasInterstitialJustClosed;
+	bool interstitialLoadFailed;
 	bool rewardedAdCompleted;
 	bool rewardedAdClosed;
 	public bool migrateUnityRewardedToAdmob;
@@ -152,9 +153,12 @@ public class Ads_Manager : MonoBehaviour
 		MobileAds.Initialize(appId);
 		StartCoroutine(LoadAllInterstitialAdsAtStart());
 
-		// RewardBasedVideoAd.Instance is one shared object. Only entry 0 gets it and the handlers,
-		// and RequestFirstRewarded always loads entry 0.
-		allRewardedAds[0].theRewardedAd = RewardBasedVideoAd.Instance;
+		// RewardBasedVideoAd.Instance is one shared object. Every entry holds it, only entry 0
+		// subscribes the handlers, and RequestFirstRewarded always loads it through entry 0.
+		for (int i = 0; i < allRewardedAds.Length; i++)
+		{
+			allRewardedAds[i].theRewardedAd = RewardBasedVideoAd.Instance;
+		}
 		allRewardedAds[0].theRewardedAd.OnAdClosed += HandleRewardBasedVideoClosed;
 		allRewardedAds[0].theRewardedAd.OnAdRewarded += HandleGivingRewardOnAdCompletion;
 
@@ -192,7 +196,7 @@ public class Ads_Manager : MonoBehaviour
 					break;
 				case theAdSizes.LargeBanner:
 				
-					adSize = AdSize.IABBanner;
+					adSize = new AdSize(320, 100);
 					break;
 				case theAdSizes.MediumRectangle:
 					
@@ -200,7 +204,7 @@ public class Ads_Manager : MonoBehaviour
 					break;
 				case theAdSizes.FullBanner:
 					
-					adSize = AdSize.Leaderboard;
+					adSize = AdSize.IABBanner;
 					break;
 				case theAdSizes.SmartBanner:
 					
@@ -268,7 +272,8 @@ public class Ads_Manager : MonoBehaviour
 		if (PlayerPrefs.GetInt("noAdd") == 0)
 		{
 			InterstitialAds ad = allInterstitialAds[index];
-			if (ad.theInterstitial.IsLoaded())
+			// One that the start coroutine has not requested yet is requested now.
+			if (ad.theInterstitial != null && ad.theInterstitial.IsLoaded())
 			{
 				// The index is recorded only when an ad is actually shown, and Update uses it to
 				// reload after closing.
@@ -309,6 +314,7 @@ public class Ads_Manager : MonoBehaviour
 		}
 		ad.theInterstitial = new InterstitialAd(adId);
 		ad.theInterstitial.OnAdLoaded += HandleOnAdLoadedInterstitial;
+		ad.theInterstitial.OnAdFailedToLoad += HandleOnAdFailedToLoadInterstitial;
 		ad.theInterstitial.OnAdClosed += HandleOnAdClosed;
 
 		// Create an empty ad request.
@@ -324,6 +330,11 @@ public class Ads_Manager : MonoBehaviour
 	{
 		Debug.Log("Interstitial Ad Loaded Successfuly!");
 
+	}
+
+	public void HandleOnAdFailedToLoadInterstitial(object sender, AdFailedToLoadEventArgs args)
+	{
+		interstitialLoadFailed = true;
 	}
 
 
@@ -378,10 +389,11 @@ public class Ads_Manager : MonoBehaviour
 		Debug.Log("Starting Loading of interstitals at Start!");
 		for (int i = 0; i < allInterstitialAds.Length; i++)
 		{
+			interstitialLoadFailed = false;
 			this.RequestInterstitial(i);
-			// Each ad is awaited frame by frame before the next one is requested. One that never
-			// loads holds back all later entries.
-			while (!allInterstitialAds[i].theInterstitial.IsLoaded())
+			// Each ad is awaited frame by frame, until it loads or fails, before the next one is
+			// requested.
+			while (!allInterstitialAds[i].theInterstitial.IsLoaded() && !interstitialLoadFailed)
 			{
 
 				yield return null;
@@ -431,9 +443,9 @@ public class Ads_Manager : MonoBehaviour
 
 			}
 		}
-		catch (Exception)
+		catch (Exception e)
 		{
-			
+			Debug.LogError("Can not show rewarded ad " + index + " : " + e.Message);
 		}
 	}
 
@@ -524,7 +536,7 @@ public class Ads_Manager : MonoBehaviour
 	int adCount;
     public void GiveRewards(int rewardIndex)
 	{
-        // Any exception is swallowed, and the counter has already been saved by then.
+        // Any exception is logged, and the counter has already been saved by then.
         try { 
         adCount++;
         PlayerPrefs.SetInt("ADSHOW_Task", adCount);
@@ -633,7 +645,7 @@ public class Ads_Manager : MonoBehaviour
 		}
 
     }
-    catch { }
+    catch (Exception e) { Debug.LogError("Can not give reward " + rewardIndex + " : " + e.Message); }
     }
 
 	/// <summary>
@@ -688,8 +700,8 @@ public class Ads_Manager : MonoBehaviour
 
 		for (int i = 0; i < allInterstitialAds.Length; i++)
 		{
-			// Interstitials that are not loaded are left in place.
-			if (allInterstitialAds[i].theInterstitial.IsLoaded())
+			// Interstitials that are not requested or not loaded are left in place.
+			if (allInterstitialAds[i].theInterstitial != null && allInterstitialAds[i].theInterstitial.IsLoaded())
 			{
 				allInterstitialAds[i].theInterstitial.Destroy();
 			}

@@ -45,8 +45,8 @@ public class shortTaskScript : MonoBehaviour
         offsetSetting();
 
         coinValue.text = PlayerPrefs.GetInt("TotalCash").ToString();
-        // Snapshot of the balance before any claim in this visit, used as the start value of the
-        // counting animation.
+        // The balance the coin label shows, used as the start value of the counting animation,
+        // which keeps it up to date.
         CurrentCoin = PlayerPrefs.GetInt("TotalCash");
 
 
@@ -655,6 +655,7 @@ public class shortTaskScript : MonoBehaviour
         {
             yield return new WaitForEndOfFrame();
             coinValue.text = string.Empty + i;
+            CurrentCoin = i;
         }
       
     }

@@ -1,6 +1,7 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api), an ad service: no ad is fetched. A load
-// fills at once; showing a loaded ad raises its events (a rewarded ad rewards first, then closes)
-// and leaves it unloaded. MobileAdsClient is the platform client behind MobileAds.
+// fills at once, or fails while the host sets no fill; showing a loaded ad raises its events (a
+// rewarded ad rewards first, then closes) and leaves it unloaded. MobileAdsClient is the platform
+// client behind MobileAds.
 using System;
 using GoogleMobileAds.Common;
 using UnityEngine;
@@ -49,6 +50,7 @@ namespace GoogleMobileAds.Api
 
 		readonly string name;
 		AdSize(string name) { this.name = name; }
+		public AdSize(int width, int height) : this(width + "x" + height) { }
 		public override string ToString() { return name; }
 	}
 
@@ -70,9 +72,16 @@ namespace GoogleMobileAds.Api
 		public void Destroy() { shown = false; }
 	}
 
+	public class AdFailedToLoadEventArgs : EventArgs
+	{
+		public string Message;
+	}
+
 	public class InterstitialAd
 	{
+		public static bool fill = true;
 		public event EventHandler<EventArgs> OnAdLoaded;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public event EventHandler<EventArgs> OnAdClosed;
 		readonly string adUnitId;
 		bool loaded;
@@ -81,8 +90,9 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			loaded = true;
-			if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+			loaded = fill;
+			if (loaded && OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+			if (!loaded && OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
 		}
 
 		public bool IsLoaded() { return loaded; }

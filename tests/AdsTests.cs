@@ -122,6 +122,19 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
+	public void Interstitial_NotYetRequestedOrFailedAtStartIsRequestedWhenShown()
+	{
+		InterstitialAd.fill = false;
+		Scenes.Level();
+		Ads_Manager._instance.Interstitial_One();
+		Assert.Contains("LevelEnd was not loaded! Requesting it now!", Log);
+
+		Frame();
+		Assert.Contains("Requested Interstitial : Pause", Log);
+		Assert.Contains("Completing Loading of interstitals at Start!", Log);
+	}
+
+	[Fact]
 	public void Interstitial_NothingIsShownWithNoAddsBoughtOrAnUnknownName()
 	{
 		Ads_Manager ads = StartLevel();
@@ -152,6 +165,10 @@ public class AdsTests : GameTest
 		Frame();
 		Assert.Contains("Since Rewarded Ad: DoubleReward was closed , we need to reload it!", Log);
 		Assert.Equal("", reward.text);
+
+		ads.ShowRewardedAd(1);
+		Frame();
+		Assert.Equal("Continue Reward!", reward.text);
 	}
 
 	[Fact]

@@ -23,6 +23,7 @@ public abstract class GameTest
 		PlayerPrefs.DeleteAll();
 		CF2Input.Reset();
 		Advertisement.ready = true;
+		GoogleMobileAds.Api.InterstitialAd.fill = true;
 		SceneManager.requestedScene = null;
 		Ads_Manager._instance = null;
 		shortTaskScript.currentSelect = 0;
