@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using System.Runtime.CompilerServices;
 using GoogleMobileAds.Api;
 using UnityEngine.UI;
 using System;

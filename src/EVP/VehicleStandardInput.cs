@@ -3,8 +3,6 @@ using ControlFreak2;
 using UnityEngine.UI;
 using SchoolMode;
 
-using System.Xml.Serialization;
-
 namespace EVP
 {
 	public class VehicleStandardInput : MonoBehaviour {
