@@ -344,7 +344,7 @@ public class Ads_Manager : MonoBehaviour
 		wasInterstitialJustClosed = true;
 	}
 
-	#region MyInterstitialss
+	#region MyInterstitials
 	public void Interstitial_One()
 	{
 		ShowInterstitialAd(0);
@@ -493,7 +493,7 @@ public class Ads_Manager : MonoBehaviour
 			}
 		}
 	}
-	#region MyRewardedss
+	#region MyRewarded
 	public void Reward_One()
 	{
 		ShowUnityRewardedAd(0);
