@@ -389,7 +389,7 @@ public class Ads_Manager : MonoBehaviour
 		for (int i = 0; i < allInterstitialAds.Length; i++)
 		{
 			interstitialLoadFailed = false;
-			this.RequestInterstitial(i);
+			RequestInterstitial(i);
 			// Each ad is awaited frame by frame, until it loads or fails, before the next one is
 			// requested.
 			while (!allInterstitialAds[i].theInterstitial.IsLoaded() && !interstitialLoadFailed)
